@@ -31,13 +31,13 @@ namespace CSharpSample
 
         /********** define constant in satocom.h ************/
         public const int BXL_STS_NORMAL = 0;
-        public const int BXL_STS_WAITTAKEN = (int)(0x0002);
-        public const int BXL_STS_BOARDOVERHEAT = (int)(0x0004);
-        public const int BXL_STS_GAPERROR = (int)(0x0008);
-        public const int BXL_STS_TPHOVERHEAT = (int)(0x0010);
-        public const int BXL_STS_MOTOROVERHEAT = (int)(0x0020);
-        public const int BXL_STS_COVEROPEN = (int)(0x0040);
-        public const int BXL_STS_PAPEREMPTY = (int)(0x0080);
+        public const int BXL_STS_WAITTAKEN = 0x0002;
+        public const int BXL_STS_BOARDOVERHEAT = 0x0004;
+        public const int BXL_STS_GAPERROR = 0x0008;
+        public const int BXL_STS_TPHOVERHEAT = 0x0010;
+        public const int BXL_STS_MOTOROVERHEAT = 0x0020;
+        public const int BXL_STS_COVEROPEN = 0x0040;
+        public const int BXL_STS_PAPEREMPTY = 0x0080;
 
         /********* define constant in satosetsp.h ***********/
         // speed of printing
