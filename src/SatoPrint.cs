@@ -3,7 +3,6 @@ using System.Runtime.InteropServices;
 
 namespace CSharpSample
 {
-    using System;
     using System.Windows.Forms;
     using System.Drawing;
     using System.Drawing.Imaging;
